@@ -96,7 +96,7 @@ namespace ManagerSDCard
 
         private string FileTempBackup = string.Empty;
 
-        private string File7z = @"C:\Windows\Temp\7zG.exe";
+        private string File7z = Environment.GetEnvironmentVariable("File7z") ?? @"C:\Windows\Temp\7zG.exe";
 
         private string FileCardReg = Directory.GetCurrentDirectory() + @"\Backup\CardReg.bak";
 
@@ -465,7 +465,7 @@ namespace ManagerSDCard
             {
                 File.Delete(this.FileTempBackup);
             }
-            string argument = " a -y Backup\\Backup.7z "+ this.txtDes.Text;
+            string argument = " a -y " + Path.Combine("Backup", "Backup.7z") + " " + this.txtDes.Text;
             Process.Start(this.File7z, argument);
             this.Flag7zGProcess = true;
             this.lbStatusBackup.Visible = true;
@@ -484,7 +484,14 @@ namespace ManagerSDCard
         {
             foreach (Process process in Process.GetProcesses())
             {
-                string text = process.ProcessName.ToLower();
+                string text = string.Empty;
+                try
+                {
+                    text = process.ProcessName.ToLower();
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 if (text == "7zg")
                 {
                     this.Flag7zGProcess = true;
