@@ -3,8 +3,8 @@ namespace ManagerSDCard.Tests
     #region Using Directives
 
     using System;
+    using System.Diagnostics;
     using System.IO;
-    using System.Windows.Forms;
     using Xunit;
 
     #endregion
@@ -67,12 +67,109 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
+        /// Backup now writes the CardRegistry file into Backup\CardReg.bak and keeps the older ones as .bak0 ... .bak20.
+        /// </summary>
+        [Fact]
+        public void BackupCardRegistryKeepsTheOlderOnes()
+        {
+            string store = this.Store("CardReg.bak");
+            using (Dialog dialog = this.Start())
+            {
+                dialog.Click("btnBackup");
+                Assert.True(dialog.Read("lbStatusBackup", c => c.Visible));
+                Assert.False(dialog.Read("tabControl1", c => c.Enabled));
+                dialog.WaitFor7zG();
+                dialog.MouseMove();
+                Assert.False(dialog.Read("lbStatusBackup", c => c.Visible));
+                Assert.True(dialog.Read("tabControl1", c => c.Enabled));
+                Assert.Equal("registry 1", Unpack(store, "CardRegistry"));
+                File.WriteAllText(this.cardRegistry, "registry 2");
+                Backup(dialog);
+                Assert.Equal("registry 2", Unpack(store, "CardRegistry"));
+                Assert.Equal("registry 1", Unpack(store + "0", "CardRegistry"));
+                for (int i = 1; i <= 20; i++)
+                {
+                    File.WriteAllText(store + i, string.Empty);
+                }
+                File.WriteAllText(this.cardRegistry, "registry 3");
+                Backup(dialog);
+                Assert.Equal("registry 3", Unpack(store, "CardRegistry"));
+                Assert.Equal("registry 2", Unpack(store + "0", "CardRegistry"));
+            }
+        }
+
+        /// <summary>
+        /// Backup now on the .system folder writes the folder and its files into Backup\FolderSystem.bak.
+        /// </summary>
+        [Fact]
+        public void BackupSystemFolder()
+        {
+            using (Dialog dialog = this.Start())
+            {
+                dialog.Click("radiobtnBSystem");
+                Backup(dialog);
+                Assert.Equal("system 1", Unpack(this.Store("FolderSystem.bak"), ".system/a.txt"));
+            }
+        }
+
+        /// <summary>
+        /// Clear Old files deletes the .bak0 ... .bak20 files after Yes, and nothing after No.
+        /// </summary>
+        [Fact]
+        public void ClearOldFilesAsksFirst()
+        {
+            Directory.CreateDirectory(Path.Combine(this.folder, "Backup"));
+            string[] kept = { this.Store("CardReg.bak"), this.Store("FolderSystem.bak"), this.Store("AllSDCard.bak") };
+            string[] old = { this.Store("CardReg.bak0"), this.Store("FolderSystem.bak20"), this.Store("AllSDCard.bak7") };
+            foreach (string file in kept)
+            {
+                File.WriteAllText(file, string.Empty);
+            }
+            foreach (string file in old)
+            {
+                File.WriteAllText(file, string.Empty);
+            }
+            using (Dialog dialog = this.Start())
+            {
+                dialog.Click("btnClear", "No");
+                Assert.All(old, file => Assert.True(File.Exists(file)));
+                dialog.Click("btnClear", "Yes");
+                Assert.Equal(0, dialog.Unanswered);
+                Assert.All(old, file => Assert.False(File.Exists(file)));
+                Assert.All(kept, file => Assert.True(File.Exists(file)));
+            }
+        }
+
+        /// <summary>
         /// Removes the test's folder.
         /// </summary>
         public void Dispose()
         {
             Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(this.folder, true);
+        }
+
+        private static void Backup(Dialog dialog)
+        {
+            dialog.Click("btnBackup");
+            dialog.WaitFor7zG();
+            dialog.MouseMove();
+        }
+
+        private static string Unpack(string archive, string name)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("7zz", "e -so " + archive + " " + name) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(info))
+            {
+                string text = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return text;
+            }
+        }
+
+        private string Store(string name)
+        {
+            return Path.Combine(this.folder, "Backup", name);
         }
 
         private Dialog Start()
