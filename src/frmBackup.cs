@@ -425,16 +425,16 @@ namespace ManagerSDCard
                 {
                     case 1:
                         File.Move(this.FileCardReg, this.fileTempRestore);
-                        argument = " x -t7z -y -o" + directoryName + @" \Backup\Restore.7z";
+                        argument = " x -t7z -y -o" + directoryName + " " + Path.Combine("Backup", "Restore.7z");
                         break;
                     case 2:
                         string root = Path.GetPathRoot(this.FolderSystemBackup);
                         File.Move(this.FileFolderSystemBackup, this.fileTempRestore);
-                        argument = " x -t7z -y -o" + root + @" \Backup\Restore.7z";
+                        argument = " x -t7z -y -o" + root + " " + Path.Combine("Backup", "Restore.7z");
                         break;
                     default:
                         File.Move(this.FileAllSDCard, this.fileTempRestore);
-                        argument = " x -t7z -y -o" + this.FolderSDCardBackup + @" \Backup\Restore.7z";
+                        argument = " x -t7z -y -o" + this.FolderSDCardBackup + " " + Path.Combine("Backup", "Restore.7z");
                         break;
                 }
                 Thread.Sleep(1000);
@@ -590,6 +590,10 @@ namespace ManagerSDCard
             if (this.FlagRestore)
             {
                 this.FlagRestore = false;
+            }
+            if (this.tabControl1.Enabled)
+            {
+                this.RestoreIs();
             }
         }
 
