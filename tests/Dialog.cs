@@ -93,7 +93,7 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
-        /// Clicks a button or radio button; each answer presses that button on the next MessageBox.
+        /// Clicks a button, radio button or tab; each answer presses that button on the next MessageBox.
         /// </summary>
         public void Click(string name, params string[] answers)
         {
@@ -107,7 +107,11 @@ namespace ManagerSDCard.Tests
                 timer.Tick += (sender, e) => this.AnswerBox(timer);
                 timer.Start();
                 Control control = this.Find(name);
-                if (control is RadioButton)
+                if (control is TabPage)
+                {
+                    ((TabControl)control.Parent).SelectedTab = (TabPage)control;
+                }
+                else if (control is RadioButton)
                 {
                     ((RadioButton)control).Checked = true;
                 }

@@ -141,6 +141,80 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
+        /// Restore now brings the CardRegistry file back from Backup\CardReg.bak and gives the backup file back.
+        /// </summary>
+        [Fact]
+        public void RestoreCardRegistry()
+        {
+            using (Dialog dialog = this.Start())
+            {
+                Backup(dialog);
+                File.WriteAllText(this.cardRegistry, "registry 2");
+                dialog.Click("tabPage2");
+                dialog.Click("btnRestore", "Yes");
+                dialog.WaitFor7zG();
+                dialog.MouseMove();
+                Assert.Equal("registry 1", File.ReadAllText(this.cardRegistry));
+                Assert.True(File.Exists(this.Store("CardReg.bak")));
+                Assert.False(File.Exists(this.Store("Restore.7z")));
+                Assert.True(dialog.Read("tabControl1", c => c.Enabled));
+            }
+        }
+
+        /// <summary>
+        /// Restore now extracts Backup\FolderSystem.bak at the root of the .system folder's drive.
+        /// </summary>
+        [Fact]
+        public void RestoreSystemFolderAtTheRoot()
+        {
+            string system = "/ManagerSDCard-" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine(system, "a.txt");
+            Directory.CreateDirectory(system);
+            File.WriteAllText(file, "system 1");
+            try
+            {
+                using (Dialog dialog = this.Start(system))
+                {
+                    dialog.Click("radiobtnBSystem");
+                    Backup(dialog);
+                    File.WriteAllText(file, "system 2");
+                    dialog.Click("tabPage2");
+                    dialog.Click("rBRestoreSystem");
+                    dialog.Click("btnRestore", "Yes");
+                    dialog.WaitFor7zG();
+                    dialog.MouseMove();
+                    Assert.Equal("system 1", File.ReadAllText(file));
+                    Assert.True(File.Exists(this.Store("FolderSystem.bak")));
+                }
+            }
+            finally
+            {
+                Directory.Delete(system, true);
+            }
+        }
+
+        /// <summary>
+        /// Restore now renames nothing after No, nor when there is no backup of that kind.
+        /// </summary>
+        [Fact]
+        public void RestoreWithoutBackupOrAfterNoTouchesNothing()
+        {
+            Directory.CreateDirectory(Path.Combine(this.folder, "Backup"));
+            File.WriteAllText(this.Store("CardReg.bak"), string.Empty);
+            using (Dialog dialog = this.Start())
+            {
+                dialog.Click("tabPage2");
+                dialog.Click("btnRestore", "No");
+                dialog.Click("rBRestoreSystem");
+                dialog.Click("btnRestore", "Yes", "OK");
+                Assert.Equal(0, dialog.Unanswered);
+                Assert.True(File.Exists(this.Store("CardReg.bak")));
+                Assert.False(File.Exists(this.Store("Restore.7z")));
+                Assert.True(dialog.Read("tabControl1", c => c.Enabled));
+            }
+        }
+
+        /// <summary>
         /// Removes the test's folder.
         /// </summary>
         public void Dispose()
@@ -172,9 +246,9 @@ namespace ManagerSDCard.Tests
             return Path.Combine(this.folder, "Backup", name);
         }
 
-        private Dialog Start()
+        private Dialog Start(string system = null)
         {
-            return new Dialog(this.folder, this.cardRegistry, this.systemFolder, Path.Combine(this.folder, "card"));
+            return new Dialog(this.folder, this.cardRegistry, system ?? this.systemFolder, Path.Combine(this.folder, "card"));
         }
 
         #endregion Methods
