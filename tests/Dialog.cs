@@ -30,7 +30,7 @@ namespace ManagerSDCard.Tests
 
         private Form form;
 
-        private int moves;
+        private int moved;
 
         #endregion Fields
 
@@ -49,7 +49,8 @@ namespace ManagerSDCard.Tests
             });
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.Start();
-            Wait(() => (this.form = Application.OpenForms.OfType<frmBackup>().FirstOrDefault()) != null && this.form.Visible);
+            Wait(() => (this.form = Application.OpenForms.OfType<frmBackup>().FirstOrDefault()) != null && this.form.InvokeRequired);
+            this.Ui(() => this.form.MouseMove += (sender, e) => this.moved++);
         }
 
         #endregion Constructors
@@ -104,7 +105,7 @@ namespace ManagerSDCard.Tests
                     this.answers.Enqueue(answer);
                 }
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (sender, e) => this.AnswerBox(timer);
+                timer.Tick += (sender, e) => this.AnswerBox();
                 timer.Start();
                 Control control = this.Find(name);
                 if (control is TabPage)
@@ -124,14 +125,14 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
-        /// Moves the mouse over the form, below the tabs.
+        /// Moves the mouse onto the form, below the tabs, and off it again once the form has handled the move.
         /// </summary>
         public void MouseMove()
         {
-            this.moves++;
-            this.Ui(() => Cursor.Position = this.form.PointToScreen(new Point(200 + this.moves % 2, 257)));
-            Thread.Sleep(300);
-            this.Ui(() => { });
+            int seen = this.moved;
+            this.Ui(() => Cursor.Position = this.form.PointToScreen(new Point(200, 257)));
+            Wait(() => this.moved > seen);
+            this.Ui(() => Cursor.Position = new Point(this.form.Right + 10, this.form.Bottom + 10));
         }
 
         /// <summary>
@@ -165,7 +166,7 @@ namespace ManagerSDCard.Tests
             }
         }
 
-        private void AnswerBox(System.Windows.Forms.Timer timer)
+        private void AnswerBox()
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != this.form && !(f is Main)).ToList())
             {
