@@ -72,7 +72,7 @@ namespace ManagerSDCard.Tests
         /// <summary>
         /// Waits until the condition holds, 30 seconds at most.
         /// </summary>
-        public static void Wait(Func<bool> condition)
+        private static void Wait(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
