@@ -168,7 +168,7 @@ namespace ManagerSDCard.Tests
 
         private void AnswerBox()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != this.form && !(f is Main)).ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
             {
                 Button button = box.Controls.OfType<Button>().FirstOrDefault(b => this.answers.Count > 0 && b.Text.Replace("&", string.Empty) == this.answers.Peek());
                 if (button != null)
