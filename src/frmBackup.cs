@@ -582,7 +582,7 @@ namespace ManagerSDCard
         private void frmBackup_MouseMove(object sender, MouseEventArgs e)
         {
             this.Check7zG();
-            if (this.FlagBackup)
+            if (this.FlagBackup && this.tabControl1.Enabled)
             {
                 this.BackUpIs();
                 this.FlagBackup = false;
