@@ -565,8 +565,9 @@ namespace ManagerSDCard
                     File.Move(this.FileTempBackup, this.txtStore.Text);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Sorry! Backup not stored: " + ex.Message);
             }
         }
 

@@ -100,13 +100,7 @@ namespace ManagerSDCard.Tests
         {
             this.Ui(() =>
             {
-                foreach (string answer in answers)
-                {
-                    this.answers.Enqueue(answer);
-                }
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (sender, e) => this.AnswerBox();
-                timer.Start();
+                System.Windows.Forms.Timer timer = this.Answer(answers);
                 Control control = this.Find(name);
                 if (control is TabPage)
                 {
@@ -125,14 +119,23 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
-        /// Moves the mouse onto the form, below the tabs, and off it again once the form has handled the move.
+        /// Moves the mouse onto the form, below the tabs, and off it again once the form has handled the move and each answer has pressed that button on the next MessageBox.
         /// </summary>
-        public void MouseMove()
+        public void MouseMove(params string[] answers)
         {
             int seen = this.moved;
-            this.Ui(() => Cursor.Position = this.form.PointToScreen(new Point(200, 257)));
-            Wait(() => this.moved > seen);
-            this.Ui(() => Cursor.Position = new Point(this.form.Right + 10, this.form.Bottom + 10));
+            System.Windows.Forms.Timer timer = null;
+            this.Ui(() =>
+            {
+                timer = this.Answer(answers);
+                Cursor.Position = this.form.PointToScreen(new Point(200, 257));
+            });
+            Wait(() => this.moved > seen && this.answers.Count == 0);
+            this.Ui(() =>
+            {
+                timer.Dispose();
+                Cursor.Position = new Point(this.form.Right + 10, this.form.Bottom + 10);
+            });
         }
 
         /// <summary>
@@ -164,6 +167,18 @@ namespace ManagerSDCard.Tests
             {
                 throw new InvalidOperationException("The dialog threw", this.errors[0]);
             }
+        }
+
+        private System.Windows.Forms.Timer Answer(string[] answers)
+        {
+            foreach (string answer in answers)
+            {
+                this.answers.Enqueue(answer);
+            }
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) => this.AnswerBox();
+            timer.Start();
+            return timer;
         }
 
         private void AnswerBox()

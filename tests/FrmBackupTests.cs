@@ -67,7 +67,7 @@ namespace ManagerSDCard.Tests
         }
 
         /// <summary>
-        /// Backup now writes the CardRegistry file into Backup\CardReg.bak and keeps the older ones as .bak0 ... .bak20.
+        /// Backup now writes the CardRegistry file into Backup\CardReg.bak, keeps the older ones as .bak0 ... .bak20, and says so when it can't store the backup.
         /// </summary>
         [Fact]
         public void BackupCardRegistryKeepsTheOlderOnes()
@@ -95,6 +95,9 @@ namespace ManagerSDCard.Tests
                 Backup(dialog);
                 Assert.Equal("registry 3", Unpack(store, "CardRegistry"));
                 Assert.Equal("registry 2", Unpack(store + "0", "CardRegistry"));
+                File.Delete(store);
+                Directory.CreateDirectory(store);
+                Backup(dialog, "OK");
             }
         }
 
@@ -223,11 +226,11 @@ namespace ManagerSDCard.Tests
             Directory.Delete(this.folder, true);
         }
 
-        private static void Backup(Dialog dialog)
+        private static void Backup(Dialog dialog, params string[] answers)
         {
             dialog.Click("btnBackup");
             dialog.WaitFor7zG();
-            dialog.MouseMove();
+            dialog.MouseMove(answers);
         }
 
         private static string Unpack(string archive, string name)
