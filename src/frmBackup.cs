@@ -331,15 +331,13 @@ namespace ManagerSDCard
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnClear_Click(object sender, EventArgs e)
         {
-          bool check= MessageBox.Show("Delete old files Backup, Are you sure?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-          
-            if (check)
+            if (MessageBox.Show("Delete old files Backup, Are you sure?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 for (int i = 0; i <= 20; i++)
                 {
-                    File.Delete(this.FileCardReg + i.ToString());
-                    File.Delete(this.FileFolderSystemBackup + i.ToString());
-                    File.Delete(this.FileAllSDCard + i.ToString());
+                    File.Delete(this.FileCardReg + i);
+                    File.Delete(this.FileFolderSystemBackup + i);
+                    File.Delete(this.FileAllSDCard + i);
 
                 }
             }
@@ -378,9 +376,7 @@ namespace ManagerSDCard
         {
             this.FlagBackup = false;
             this.Flag7zGProcess = true;
-            bool check= MessageBox.Show("Delete all files and replace Restore file, Are you sure?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-                   
-            if (check)
+            if (MessageBox.Show("Delete all files and replace Restore file, Are you sure?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 if (this.rBRestoreCardReg.Checked)
                 {
@@ -484,15 +480,15 @@ namespace ManagerSDCard
         {
             foreach (Process process in Process.GetProcesses())
             {
-                string text = string.Empty;
+                string processName = string.Empty;
                 try
                 {
-                    text = process.ProcessName.ToLower();
+                    processName = process.ProcessName.ToLower();
                 }
                 catch (InvalidOperationException)
                 {
                 }
-                if (text == "7zg")
+                if (processName == "7zg")
                 {
                     this.Flag7zGProcess = true;
                     break;
@@ -548,19 +544,19 @@ namespace ManagerSDCard
             {
                 if (File.Exists(this.FileTempBackup))
                 {
-                    int num = 0;
+                    int number = 0;
                     if (File.Exists(this.txtStore.Text))
                     {
-                        while (File.Exists(this.txtStore.Text + num.ToString()))
+                        while (File.Exists(this.txtStore.Text + number))
                         {
-                            num++;
-                            if (num > 20)
+                            number++;
+                            if (number > 20)
                             {
-                                num = 0;
-                                File.Delete(this.txtStore.Text + num.ToString());
+                                number = 0;
+                                File.Delete(this.txtStore.Text + number);
                             }
                         }
-                        File.Move(this.txtStore.Text, this.txtStore.Text + num.ToString());
+                        File.Move(this.txtStore.Text, this.txtStore.Text + number);
                     }
                     File.Move(this.FileTempBackup, this.txtStore.Text);
                 }
