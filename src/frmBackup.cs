@@ -142,7 +142,7 @@ namespace ManagerSDCard
         #region BetaIs
 
         /// <summary>
-        /// Betas the is.
+        /// Tells the user that this function is beta.
         /// </summary>
         private void BetaIs()
         {
@@ -168,7 +168,7 @@ namespace ManagerSDCard
         #region frmBackup_Load
 
         /// <summary>
-        /// Handles / the Load event of the frmBackup control.
+        /// Handles the Load event of the frmBackup control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -292,7 +292,7 @@ namespace ManagerSDCard
         #region rBRestoreCardReg_CheckedChanged
 
         /// <summary>
-        /// Handles the CheckedChanged event of the rbRestoreCardReg control.
+        /// Handles the CheckedChanged event of the rBRestoreCardReg control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -401,9 +401,9 @@ namespace ManagerSDCard
         #region Restore
 
         /// <summary>
-        /// Restores the specified type.
+        /// Restores the selected backup with 7zG.
         /// </summary>
-        /// <param name="type">The type.</param>
+        /// <param name="type">1 for the CardRegistry, 2 for the .system folder, else the whole SD card.</param>
         private void Restore(int type)
         {
             this.FlagBackup = false;
@@ -474,7 +474,7 @@ namespace ManagerSDCard
         #region Check7zG
 
         /// <summary>
-        /// Checks the 7 zG.
+        /// Checks whether 7zG runs, and turns the tabs off while it does.
         /// </summary>
         private void Check7zG()
         {
@@ -516,7 +516,7 @@ namespace ManagerSDCard
         #region RestoreIs
 
         /// <summary>
-        /// Restores the is.
+        /// Gives the restored archive back its store name once 7zG has ended.
         /// </summary>
         private void RestoreIs()
         {
@@ -536,7 +536,7 @@ namespace ManagerSDCard
         #region BackUpIs
 
         /// <summary>
-        /// Backs up is.
+        /// Moves the new archive into the store, keeping the older ones as .bak0 ... .bak20.
         /// </summary>
         private void BackUpIs()
         {
